@@ -34,4 +34,15 @@ namespace Microsoft.Office.Core
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
         string GetCustomUI([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] string RibbonID);
     }
+
+    /// <summary>
+    /// Passed to every ribbon callback; the callbacks here do not read it, so no member is
+    /// declared.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("000C0395-0000-0000-C000-000000000046")]
+    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
+    public interface IRibbonControl
+    {
+    }
 }
