@@ -105,6 +105,8 @@ namespace OutlookHost
                 var button = new Button { Name = (string)element.Attribute("id"), Tag = element, Size = new Size(150, 60), TextImageRelation = TextImageRelation.ImageAboveText };
                 button.Click += (s, e) =>
                 {
+                    // A click on a window's ribbon activates that window first.
+                    host.ActiveWindowObject = FindForm();
                     host.Call((string)element.Attribute("onAction"), Interop.As("IRibbonControl", button.Name));
                     host.Explorer.ShowMails();
                 };
