@@ -23,6 +23,9 @@ namespace OutlookFiler.Tests
             foreach (var dir in new[] { @"Postfach\Posteingang\Projekte", @"Postfach\Posteingang\Rechnungen", @"Postfach\Kontakte\Verteiler", @"Archiv\Alt" })
                 Directory.CreateDirectory(InMailbox(dir));
             File.WriteAllText(InMailbox(@"Postfach\Kontakte\.itemtype"), "olContactItem");
+            // A store whose walk throws: the item type of its root folder is no OlItemType.
+            Directory.CreateDirectory(InMailbox("Defekt"));
+            File.WriteAllText(InMailbox(@"Defekt\.itemtype"), "kaputt");
             foreach (var mail in new[] { "p1", "p2", "u1", "o1", "o2", "o3", "s1", "s2", "i1", "x1", "e1", "e2" })
                 File.WriteAllText(InMailbox(@"Postfach\Posteingang\" + mail + ".eml"), $"From: Absender <{mail[0]}@beispiel.de>\nSubject: {mail}\n\nText\n");
             var shown = new ManualResetEventSlim();
