@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Xunit;
@@ -101,6 +102,8 @@ namespace OutlookFiler.Tests
             outlook.Select("e2");
             var error = outlook.Click(Explorer, "FilerMainButtonExpStd");
             Assert.Equal("Outlook Filer Fehler", error?.Text);
+            // Mono's message box draws its text, held in the field msgbox_text.
+            Assert.StartsWith("Fehler beim Ablegen der E-Mail: ", (string)error.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(error));
             Assert.True(outlook.IsIn("e2", Inbox));
         }
     }
