@@ -31,9 +31,4 @@ namespace OutlookFiler
             return new System.Collections.Generic.List<Microsoft.Office.Tools.Outlook.IFormRegion>();
         }
     }
-
-    internal sealed partial class Globals
-    {
-        private static global::OutlookFiler.ThisAddIn _ThisAddIn;
-    }
 }

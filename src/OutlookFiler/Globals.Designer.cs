@@ -17,6 +17,7 @@ namespace OutlookFiler
     internal sealed partial class Globals
     {
         #pragma warning disable 108
+        private static global::OutlookFiler.ThisAddIn _ThisAddIn;
         private static Microsoft.Office.Tools.Outlook.Factory _factory;
         private static ThisRibbonCollection _ThisRibbonCollection;
         private static ThisFormRegionCollection _ThisFormRegionCollection;
