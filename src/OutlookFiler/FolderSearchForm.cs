@@ -102,7 +102,7 @@ namespace OutlookFiler
 
             this.ClientSize = new Size(this.ClientSize.Width + widthDelta, this.ClientSize.Height + heightDelta);
 
-            // Refined positioning logic
+            // Place the form just below the cursor, inside the working area
             var workingArea = Screen.FromPoint(Cursor.Position).WorkingArea;
             int x = Cursor.Position.X - 50; // Slight offset to look like it's under cursor
             int y = Cursor.Position.Y + 15;
